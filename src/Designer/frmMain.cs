@@ -118,7 +118,7 @@ namespace InstantUpdate.Designer
 			return new Common.RegChange(reg.RegOperation, reg.RegBasekey,
 				ParseText(reg.SubKey),
 				ParseText(reg.ValueName),
-				ParseText(reg.ValueData));
+				ParseText(reg.ValueData), reg.RegValueKind);
 		}
 
 		private void treeRegistry_AfterSelect(object sender, TreeViewEventArgs e)

@@ -12,16 +12,10 @@ using System.Drawing.Imaging;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using InstantUpdate.Common;
-using InstantUpdate.Common.Extensions;
-using InstantUpdate.Designer.IUPublicUploadService;
 using InstantUpdate.Designer.Icons;
 using Microsoft.Win32;
 using VistaApi;
 
-using Panel = Springsoft.Panel;
-using PanelLayout = Springsoft.PanelLayout;
-using StatusPanel = Springsoft.StatusPanel;
-using TitleLabel = Springsoft.TitleLabel;
 using Application = System.Windows.Forms.Application;
 using ComboBox = System.Windows.Forms.ComboBox;
 using ContextMenu = System.Windows.Forms.ContextMenu;
@@ -635,6 +629,7 @@ namespace InstantUpdate.Designer
             WriteFiles.WriteString(ref fs, (byte)68, oi.CompletePath);
             WriteFiles.WriteBool(ref fs, (byte)69, oi.ExecuteBefore);
             WriteFiles.WriteBool(ref fs, (byte)70, oi.ExecuteFile);
+            WriteFiles.WriteString(ref fs, (byte)71, oi.CommandLineSwitch);
         }
 
         private ObjectInfo LoadObjectInfo(ref FileStream fs)
@@ -667,6 +662,10 @@ namespace InstantUpdate.Designer
                     case 70:
                         fs.Position = fs.Position + 4;
                         objectIn.ExecuteFile = ReadFiles.ReadBool(ref fs);
+                        break;
+                    case 71:
+                        fs.Position = fs.Position + 4;
+                        objectIn.CommandLineSwitch = ReadFiles.ReadString(ref fs);
                         break;
                     default:
                         {

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using VistaApi;
 using InstantUpdate.Common;
 using InstantUpdate.Controls;
+using TreeView = VistaApi.TreeView;
 
 
 namespace InstantUpdate.Designer

@@ -1,5 +1,4 @@
 using InstantUpdate.Controls;
-using InstantUpdate.Designer.Properties;
 
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using System.Xml.Serialization;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 using InstantUpdate.Common;
 
@@ -224,7 +224,7 @@ namespace InstantUpdate.Designer
 
 		private string GetCRC(string fileName)
 		{
-		  ICSharpCode.SharpZipLib.Checksums.Crc32 crc = 
+		  ICSharpCode.SharpZipLib.Checksum.Crc32 crc = 
             	new Crc32();
     
 		  int size = 0;
@@ -242,7 +242,7 @@ namespace InstantUpdate.Designer
 		  {
             count = fs.Read(buffer, 0, buffer.Length);
             size += count;
-            crc.Update(buffer, 0, count);
+            crc.Update(new ArraySegment<byte>(buffer, 0, count));
 		    m_sender.BeginInvoke(m_senderDelegate,
 		    	fileLength, size, false, 
 		    		"Generating validation info...", null);
