@@ -518,6 +518,7 @@ namespace InstantUpdate.Designer
         {
             if (tabTemp.TabPages.Count != 1)
             {
+                tabTemp.SelectedIndex = 0;
                 tabTemp.TabPages.Remove(tabAssistant);
                 tabTemp.TabPages.Remove(tabDesigner);
             }
