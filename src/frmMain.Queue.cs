@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
+using InstantUpdate.Common;
 using System.Windows.Forms;
 
 namespace InstantUpdate.Designer
@@ -48,6 +50,29 @@ namespace InstantUpdate.Designer
 
             lblUpdFilenamePreview.Text = ParseText(txtUpdFilename.Text);
             lblSrvFilenamePreview.Text = ParseText(txtSrvFilename.Text);
+
+            // the registry tree shows its keys and values parsed: add the changes again
+            List<TreeNode> changes = new List<TreeNode>();
+            foreach (TreeNode baseKey in treeRegistry.Nodes)
+                CollectRegChanges(baseKey, changes);
+            treeRegistry.BeginUpdate();
+            treeRegistry.Nodes.Clear();
+            foreach (TreeNode change in changes)
+                AddRegistryMod((RegChange)change.Tag);
+            treeRegistry.EndUpdate();
+        }
+
+        private void CollectRegChanges(TreeNode node, List<TreeNode> changes)
+        {
+            if (node.Tag != null)
+                changes.Add(node);
+            foreach (TreeNode child in node.Nodes)
+                CollectRegChanges(child, changes);
+        }
+
+        private void txtVariable_TextChanged(object sender, EventArgs e)
+        {
+            UpdateVariableText();
         }
 
         #endregion

@@ -92,7 +92,7 @@ namespace InstantUpdate.Designer.Tests
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
             }
             throw new MissingMethodException(target.GetType().Name, name);
         }

@@ -50,6 +50,10 @@ namespace InstantUpdate.Designer
 
             startToolbarButton.Click += new EventHandler(btnTestClient_Click);
 
+            txtCompanyName.TextChanged += new EventHandler(txtVariable_TextChanged);
+            txtProductName.TextChanged += new EventHandler(txtVariable_TextChanged);
+            txtCurrentVersion.TextChanged += new EventHandler(txtVariable_TextChanged);
+
             uploadClient.UploadProgressChanged += new UploadProgressChangedEventHandler(uploadClient_UploadProgressChanged);
             uploadClient.UploadFileCompleted += new UploadFileCompletedEventHandler(uploadClient_UploadFileCompleted);
 
