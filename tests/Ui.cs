@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -14,23 +15,31 @@ namespace InstantUpdate.Designer.Tests
     // Runs the real frmMain on its own UI thread and reaches its private members.
     static class Ui
     {
+        // every form runs on this one UI thread, as in the program
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
         static Ui()
         {
             // the Designer keeps its settings here; start every test run without them
             string config = Path.Combine(Path.GetTempPath(), "iud-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-        }
 
-        public static string ConfigDir
-        {
-            get { return Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"); }
+            Thread ui = new Thread(delegate()
+            {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
         }
 
         public static void Run(Action<frmMain> body, params string[] args)
         {
             Exception error = null;
-            Thread t = new Thread(delegate()
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(delegate()
             {
                 frmMain form = null;
                 try
@@ -52,11 +61,10 @@ namespace InstantUpdate.Designer.Tests
                         form.Close();
                         form.Dispose();
                     }
+                    done.Set();
                 }
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
+            done.WaitOne();
             if (error != null)
                 throw new Exception(error.Message, error);
         }
