@@ -14,7 +14,7 @@ namespace InstantUpdate.Designer
             lblProduct.SetBounds(15, 15, 260, 20);
 
             Label lblVersion = new Label();
-            lblVersion.Text = "Version " + Application.ProductVersion;
+            lblVersion.Text = "Version " + typeof(AboutBox).Assembly.GetName().Version;
             lblVersion.SetBounds(15, 40, 260, 20);
 
             Button btnOK = new Button();

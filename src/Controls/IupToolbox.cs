@@ -155,7 +155,7 @@ namespace InstantUpdate.Controls
         {
             try
             {
-                return Image.FromFile(filename.Replace('\\', Path.DirectorySeparatorChar));
+                return Image.FromFile(filename);
             }
             catch (Exception)
             {
