@@ -100,5 +100,26 @@ namespace InstantUpdate.Designer.Tests
                 Assert.Equal(1, Ui.Get<TabControl>(form, "tabTemp").TabPages.Count);
             });
         }
+
+        [Fact]
+        public void ARecentProjectWhoseFileIsGoneLeavesTheHistory()
+        {
+            string gone = Path.Combine(Project.TempDir(), "gone.iup");
+            Ui.Run(form =>
+            {
+                Settings settings = Ui.Get<Settings>(form, "settings");
+                settings.AddHistory("Gone - gone.iup", gone, DateTime.Now);
+                Ui.Call(form, "DisplayProjectHistory");
+                LinkLabel link = null;
+                foreach (Control c in Ui.Get<Control>(form, "panRecentProjects").Controls)
+                    if (c.Text == "Gone - gone.iup")
+                        link = (LinkLabel)c;
+
+                // the open dialog comes up instead; the user cancels it
+                Ui.Answer(() => Ui.Call(link, "OnClick", EventArgs.Empty), f => Ui.Get<Button>(Ui.Get<object>(f, "owner"), "cancelButton").PerformClick());
+                Assert.DoesNotContain(settings.m_History, h => h.FullDirectory == gone);
+                Assert.Equal(1, Ui.Get<TabControl>(form, "tabTemp").TabPages.Count);
+            });
+        }
     }
 }

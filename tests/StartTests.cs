@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using InstantUpdate.Controls;
 using Xunit;
@@ -51,6 +52,24 @@ namespace InstantUpdate.Designer.Tests
                 int width = toolbox.Width;
                 toolbox.Collapsed = true;
                 Assert.True(toolbox.Width < width);
+            });
+        }
+
+        [Fact]
+        public void WindowPlacementComesBackAtTheNextStart()
+        {
+            Ui.Run(form =>
+            {
+                form.WindowState = FormWindowState.Normal;
+                form.Location = new Point(30, 40);
+                form.Size = new Size(700, 600);
+                Ui.Click(form, "exitMenuItem");
+                Assert.False(form.Visible);
+            });
+            Ui.Run(form =>
+            {
+                Assert.Equal(new Point(30, 40), form.Location);
+                Assert.Equal(new Size(700, 600), form.Size);
             });
         }
     }

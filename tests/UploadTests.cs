@@ -144,7 +144,77 @@ namespace InstantUpdate.Designer.Tests
 
                 Ui.Click(form, "btnFTPUp");
                 Assert.Equal("/releases", Ui.Get<TextBox>(form, "txtFTPDirectory").Text);
+
+                // New Folder: the folder is made on the server under the name typed in
+                Ui.Click(form, "btnFTPNewFolder");
+                object editor = Ui.Get<object>(list, "item_control");
+                Ui.Get<TextBox>(editor, "edit_text_box").Text = "made";
+                Ui.Call(editor, "EndEdit", list.Items[list.Items.Count - 1]);
+                Ui.WaitFor(() => list.Items.Count == 3);
+                Assert.True(Directory.Exists(Path.Combine(ftp.Root, "releases", "made")));
             });
+        }
+
+        [Fact]
+        public void SitesAreEditedAndRemovedAndTheMenuChoosesSitesAndFiles()
+        {
+            string dir = Project.TempDir();
+            string file = Project.WriteFile(dir, "app.txt", "application");
+            string output = Path.Combine(dir, "out");
+            Directory.CreateDirectory(Path.Combine(ftp.Root, "a"));
+            Directory.CreateDirectory(Path.Combine(ftp.Root, "b2"));
+
+            Ui.Run(form =>
+            {
+                Project.New(form, "ACME", "Rocket", "5.0");
+                Project.AddFiles(form, Project.Files(form).Nodes[0], file);
+                Project.Show(form, 2, 1);
+                Project.Enter(form, "txtUpdateSite", "http://example.com/%upd_filename%");
+                Ui.Get<TextBox>(form, "txtUpdateDirectory").Text = output;
+                Ui.Click(form, "btnBuildUpdate");
+                Project.WaitForQueue(form);
+
+                Project.Show(form, 2, 2);
+                ListBox sites = Ui.Get<ListBox>(form, "lstFTPUploadSites");
+                foreach (string site in new[] { "", ftp.Site("secret").Replace("\n/", "\n/a"), ftp.Site("secret").Replace("\n/", "\n/b") })
+                {
+                    Ui.Click(form, "btnNewFTPUploadSite");
+                    EditSite(form, site == "" ? "\n\n\n/" : site);
+                    Ui.Click(form, "btnAddFTPUploadSite");
+                    Ui.Click(form, "btnDiscardFTPUploadSite");
+                }
+                Assert.Equal(2, sites.Items.Count);
+                Assert.False(Ui.Get<Button>(form, "btnEditFTPUploadSite").Enabled);
+
+                // edit the second site by double-click
+                sites.SelectedIndex = 1;
+                Assert.True(Ui.Get<Button>(form, "btnRemoveFTPUploadSite").Enabled);
+                Ui.Call(sites, "OnDoubleClick", System.EventArgs.Empty);
+                Assert.Equal("/b", Ui.Get<TextBox>(form, "txtFTPDirectory").Text);
+                Ui.Get<TextBox>(form, "txtFTPDirectory").Text = "/b2";
+                Ui.Click(form, "btnAddFTPUploadSite");
+                Assert.Equal("user@127.0.0.1:" + ftp.Port + "/b2", sites.Items[1]);
+
+                // just the server file, to the selected site
+                ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(form, "menuUpload");
+                foreach (string item in new[] { "uploadMenuSelect", "uploadMenuServerFile" })
+                    Ui.Call(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(Ui.Get<ToolStripItem>(form, item)));
+                Assert.False(Ui.Get<ToolStripMenuItem>(form, "uploadMenuBothFiles").Checked);
+                sites.ClearSelected();
+                sites.SelectedIndex = 1;
+                Ui.Click(form, "btnUploadFiles");
+                Project.WaitForQueue(form);
+                Assert.Equal("", Ui.Get<StatusPanel>(form, "statusPanel").ErrorTitle);
+
+                sites.ClearSelected();
+                sites.SelectedIndex = 0;
+                Ui.Click(form, "btnRemoveFTPUploadSite");
+                Assert.Equal(1, sites.Items.Count);
+                Assert.Single(Ui.Get<List<string>>(form, "lstFTPPassSites"));
+            });
+
+            Assert.Equal(new[] { "iupdata.ius" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(ftp.Root, "b2")), Path.GetFileName));
+            Assert.Empty(Directory.GetFiles(Path.Combine(ftp.Root, "a")));
         }
 
         [Fact]
