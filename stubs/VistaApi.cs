@@ -6,6 +6,13 @@ namespace VistaApi
 {
     public class TreeView : System.Windows.Forms.TreeView
     {
+        // as in the native Windows tree view, editing a label selects its node
+        protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnBeforeLabelEdit(e);
+            if (!e.CancelEdit)
+                SelectedNode = e.Node;
+        }
     }
 
     public class ListView : System.Windows.Forms.ListView

@@ -70,13 +70,18 @@ namespace InstantUpdate.Designer.Tests
                 Assert.Equal("setup.exe", exe.Text);
                 Assert.Equal("setup.exe", ((ObjectInfo)exe.Tag).Name);
 
-                // New Folder lands under the selected root, then Delete removes the file
+                // New Folder lands under the selected root and is named in place, then Delete removes the file
                 tree.SelectedNode = tree.Nodes[2];
                 Ui.Click(form, "btnNewFolder");
-                Assert.Equal("New Folder", tree.Nodes[2].Nodes[1].Text);
+                TreeNode folder = tree.Nodes[2].Nodes[1];
+                Assert.Equal("New Folder", folder.Text);
+                Ui.Get<TextBox>(tree, "edit_text_box").Text = "Docs";
+                folder.EndEdit(false);
+                Assert.Equal("Docs", ((ObjectInfo)folder.Tag).Name);
+                Assert.Equal("ApplicationData Folder", tree.Nodes[2].Text);
                 tree.SelectedNode = exe;
                 Ui.Call(tree, "OnKeyUp", new KeyEventArgs(Keys.Delete));
-                Assert.Equal("New Folder", tree.Nodes[2].Nodes[0].Text);
+                Assert.Equal("Docs", tree.Nodes[2].Nodes[0].Text);
                 Assert.Equal(1, tree.Nodes[2].Nodes.Count);
             });
         }
