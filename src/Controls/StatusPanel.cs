@@ -58,11 +58,32 @@ namespace InstantUpdate.Controls
             }
         }
 
+        // Mono leaves a hidden anchored control where it was while its parent resizes:
+        // take the bottom right corner of the parent when shown.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible && Parent != null && Anchor == (AnchorStyles.Bottom | AnchorStyles.Right))
+            {
+                Location = new Point(Parent.ClientSize.Width - Width - 10, Parent.ClientSize.Height - Height - 10);
+            }
+            base.OnVisibleChanged(e);
+        }
+
+        // its buttons keep the look of ordinary buttons on the dark panel
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            if (e.Control is Button)
+            {
+                e.Control.BackColor = SystemColors.Control;
+            }
+            base.OnControlAdded(e);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             Rectangle bounds = new Rectangle(8, 6, Math.Max(0, Width - 16), Font.Height + 2);
-            TextFormatFlags flags = TextFormatFlags.Left | TextFormatFlags.Top | TextFormatFlags.EndEllipsis;
+            TextFormatFlags flags = TextFormatFlags.Left | TextFormatFlags.Top | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
             if (errorTitle.Length > 0)
             {
                 using (Font bold = new Font(Font, FontStyle.Bold))
