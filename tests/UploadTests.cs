@@ -79,23 +79,28 @@ namespace InstantUpdate.Designer.Tests
             Ui.Get<TextBox>(form, "txtFTPDirectory").Text = parts[3];
         }
 
+        // Builds an update of one file into 'output'.
+        static void BuildUpdate(frmMain form, string version, string output)
+        {
+            string file = Project.WriteFile(Project.TempDir(), "app.txt", "application");
+            Project.New(form, "ACME", "Rocket", version);
+            Project.AddFiles(form, Project.Files(form).Nodes[0], file);
+            Project.Show(form, 2, 1);
+            Project.Enter(form, "txtUpdateSite", "http://example.com/%upd_filename%");
+            Ui.Get<TextBox>(form, "txtUpdateDirectory").Text = output;
+            Ui.Click(form, "btnBuildUpdate");
+            Project.WaitForQueue(form);
+        }
+
         [Fact]
         public void UploadSendsBothBuiltFilesToTheSite()
         {
-            string dir = Project.TempDir();
-            string file = Project.WriteFile(dir, "app.txt", "application");
-            string output = Path.Combine(dir, "out");
+            string output = Path.Combine(Project.TempDir(), "out");
             Directory.CreateDirectory(Path.Combine(ftp.Root, "updates"));
 
             Ui.Run(form =>
             {
-                Project.New(form, "ACME", "Rocket", "4.0");
-                Project.AddFiles(form, Project.Files(form).Nodes[0], file);
-                Project.Show(form, 2, 1);
-                Project.Enter(form, "txtUpdateSite", "http://example.com/%upd_filename%");
-                Ui.Get<TextBox>(form, "txtUpdateDirectory").Text = output;
-                Ui.Click(form, "btnBuildUpdate");
-                Project.WaitForQueue(form);
+                BuildUpdate(form, "4.0", output);
 
                 Project.Show(form, 2, 2);
                 Ui.Click(form, "btnNewFTPUploadSite");
@@ -158,21 +163,13 @@ namespace InstantUpdate.Designer.Tests
         [Fact]
         public void SitesAreEditedAndRemovedAndTheMenuChoosesSitesAndFiles()
         {
-            string dir = Project.TempDir();
-            string file = Project.WriteFile(dir, "app.txt", "application");
-            string output = Path.Combine(dir, "out");
+            string output = Path.Combine(Project.TempDir(), "out");
             Directory.CreateDirectory(Path.Combine(ftp.Root, "a"));
             Directory.CreateDirectory(Path.Combine(ftp.Root, "b2"));
 
             Ui.Run(form =>
             {
-                Project.New(form, "ACME", "Rocket", "5.0");
-                Project.AddFiles(form, Project.Files(form).Nodes[0], file);
-                Project.Show(form, 2, 1);
-                Project.Enter(form, "txtUpdateSite", "http://example.com/%upd_filename%");
-                Ui.Get<TextBox>(form, "txtUpdateDirectory").Text = output;
-                Ui.Click(form, "btnBuildUpdate");
-                Project.WaitForQueue(form);
+                BuildUpdate(form, "5.0", output);
 
                 Project.Show(form, 2, 2);
                 ListBox sites = Ui.Get<ListBox>(form, "lstFTPUploadSites");
