@@ -72,12 +72,12 @@ namespace InstantUpdate.Common
                 WriteFiles.WriteString(ref w, 0x02, ProductName);
                 WriteFiles.WriteString(ref w, 0x03, InstalledVersion);
 
-                foreach (string site in ServerFileSites ?? new List<string>())
+                foreach (string site in ServerFileSites)
                 {
                     WriteFiles.WriteString(ref w, 0x04, site);
                 }
 
-                foreach (string site in ClientServerSites ?? new List<string>())
+                foreach (string site in ClientServerSites)
                 {
                     WriteFiles.WriteString(ref w, 0x05, site);
                 }
@@ -112,7 +112,7 @@ namespace InstantUpdate.Common
                 WriteFiles.WriteInt(ref w, 0x02, (int)NewUpdateType);
                 WriteFiles.WriteString(ref w, 0x03, ChangesText);
 
-                foreach (string site in UpdateFileSites ?? new List<string>())
+                foreach (string site in UpdateFileSites)
                 {
                     WriteFiles.WriteString(ref w, 0x04, site);
                 }

@@ -79,18 +79,6 @@ namespace InstantUpdate.Controls
             promptLabel.BackColor = BackColor;
         }
 
-        protected override void OnGotFocus(EventArgs e)
-        {
-            base.OnGotFocus(e);
-            promptLabel.Visible = false;
-        }
-
-        protected override void OnLostFocus(EventArgs e)
-        {
-            base.OnLostFocus(e);
-            UpdatePrompt();
-        }
-
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
