@@ -60,6 +60,10 @@ namespace InstantUpdate.Designer
             foreach (TreeNode change in changes)
                 AddRegistryMod((RegChange)change.Tag);
             treeRegistry.EndUpdate();
+
+            // the rebuilt tree has no change selected: set the buttons as treeRegistry_AfterSelect does
+            ShowRegEditButtons(false);
+            btnEditRegMod.Enabled = btnRemoveRegMod.Enabled = false;
         }
 
         private void CollectRegChanges(TreeNode node, List<TreeNode> changes)
@@ -73,6 +77,21 @@ namespace InstantUpdate.Designer
         private void txtVariable_TextChanged(object sender, EventArgs e)
         {
             UpdateVariableText();
+        }
+
+        #endregion
+
+        #region Trees
+
+        // As the Windows tree view does, removing the selected node selects a neighbour or else its parent;
+        // Mono selects none when the node was the last in its tree.
+        private static void RemoveTreeNode(TreeNode node)
+        {
+            TreeView tree = node.TreeView;
+            TreeNode neighbour = node.PrevNode ?? node.Parent;
+            node.Remove();
+            if (tree.SelectedNode == null)
+                tree.SelectedNode = neighbour;
         }
 
         #endregion

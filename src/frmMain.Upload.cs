@@ -95,6 +95,10 @@ namespace InstantUpdate.Designer
                 int index = lstFTPUploadSites.SelectedIndices[i];
                 lstFTPPassSites.RemoveAt(index);
                 lstFTPUploadSites.Items.RemoveAt(index);
+
+                // the site being edited moves up with the list, or is added again as a new one
+                if (grpFTP.Tag is int && (int)grpFTP.Tag >= index)
+                    grpFTP.Tag = (int)grpFTP.Tag == index ? -1 : (int)grpFTP.Tag - 1;
             }
         }
 
@@ -255,7 +259,7 @@ namespace InstantUpdate.Designer
             {
                 uploadClient.Credentials = new NetworkCredential(site[1], site[2]);
                 string dir = site[3].Trim('/') == "" ? "/" : "/" + site[3].Trim('/') + "/";
-                uploadClient.UploadFileAsync(new Uri("ftp://" + site[0] + dir + Path.GetFileName(filename)), filename);
+                uploadClient.UploadFileAsync(new Uri("ftp://" + site[0] + dir + Path.GetFileName(filename)), null, filename, new FileInfo(filename).Length);
             }
             catch (Exception ex)
             {
@@ -266,8 +270,10 @@ namespace InstantUpdate.Designer
 
         private void uploadClient_UploadProgressChanged(object sender, UploadProgressChangedEventArgs e)
         {
-            if (e.TotalBytesToSend > 0)
-                progress.Value = (int)Math.Min(100, e.BytesSent * 100 / e.TotalBytesToSend);
+            // Mono gives no total for an FTP upload: the file's size is
+            long total = e.TotalBytesToSend > 0 ? e.TotalBytesToSend : (long)e.UserState;
+            if (total > 0)
+                progress.Value = (int)Math.Min(100, e.BytesSent * 100 / total);
         }
 
         private void uploadClient_UploadFileCompleted(object sender, UploadFileCompletedEventArgs e)

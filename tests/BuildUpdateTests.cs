@@ -36,6 +36,7 @@ namespace InstantUpdate.Designer.Tests
                 // an edit shows the raw text, keeps it in Tag and shows it parsed
                 list.Nodes[1].BeginEdit();
                 Assert.Equal("http://a.example/%upd_filename%", list.Nodes[1].Text);
+                Assert.Equal("http://a.example/%upd_filename%", Ui.Get<TextBox>(list, "edit_text_box").Text);
                 Ui.Get<TextBox>(list, "edit_text_box").Text = "http://c.example/%version%";
                 list.Nodes[1].EndEdit(false);
                 Assert.Equal("http://c.example/%version%", list.Nodes[1].Tag);

@@ -65,6 +65,14 @@ namespace InstantUpdate.Designer.Tests
                 Assert.Empty(Ui.Answer(() => Ui.Click(form, "btnAddApplyTemplate")));
                 Assert.Equal(name, templates.Text);
                 Assert.False(Ui.Get<Control>(form, "grpNewTemplate").Visible);
+
+                // Discard Changes shows the selected template (no header image) again
+                PreviewClient.OverlayPreview header = Ui.Get<PreviewClient.OverlayPreview>(form, "overlayHeader");
+                Ui.Click(form, "btnNewImgTemplate");
+                Ui.Answer(() => Ui.Click(form, "btnBrowseTopImg"), Ui.FileDialog(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Templates", "simpleblue-top.png")));
+                Assert.NotNull(header.OverlayImage);
+                Ui.Click(form, "btnDiscardTemplate");
+                Assert.Null(header.OverlayImage);
             });
 
             Ui.Run(form => Assert.Contains(name, Ui.Get<ComboBox>(form, "cmbImageTemplates").Items.Cast<object>()));

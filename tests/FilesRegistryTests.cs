@@ -83,6 +83,14 @@ namespace InstantUpdate.Designer.Tests
                 Ui.Call(tree, "OnKeyUp", new KeyEventArgs(Keys.Delete));
                 Assert.Equal("Docs", tree.Nodes[2].Nodes[0].Text);
                 Assert.Equal(1, tree.Nodes[2].Nodes.Count);
+
+                // removing the last node of the tree selects its folder, where New Folder then lands
+                Project.AddFiles(form, tree.Nodes[3], file);
+                tree.SelectedNode = tree.Nodes[3].Nodes[0];
+                Ui.Click(form, "btnRemoveFileFolder");
+                Ui.Click(form, "btnNewFolder");
+                Assert.Equal("New Folder", tree.Nodes[3].Nodes[0].Text);
+                tree.Nodes[3].Nodes[0].EndEdit(true);
             });
         }
 
@@ -112,10 +120,17 @@ namespace InstantUpdate.Designer.Tests
                 Ui.Get<TextBox>(form, "txtRegValueData").Text = @"D:\Rocket";
                 Ui.Click(form, "btnApplyRegChange");
 
+                // a new product name rebuilds the tree, so no change stays selected
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                Ui.Get<TextBox>(form, "txtProductName").Text = "Rocket 2";
+                Assert.False(Ui.Get<Button>(form, "btnRemoveRegMod").Enabled);
+                Ui.Get<TextBox>(form, "txtProductName").Text = "Rocket";
+
                 tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes[0];
                 Ui.Click(form, "btnRemoveRegMod");
                 tree.SelectedNode = tree.Nodes[1].Nodes[0].Nodes[0].Nodes[0];
                 Ui.Click(form, "btnRemoveRegMod");
+                Assert.False(Ui.Get<Button>(form, "btnRemoveRegMod").Enabled);
                 Assert.Equal("HKEY_CURRENT_USER\n  SOFTWARE\n    Rocket\n      Path: D:\\Rocket\n", Texts(tree.Nodes, ""));
             });
         }

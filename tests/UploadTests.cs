@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -115,6 +116,7 @@ namespace InstantUpdate.Designer.Tests
                 StatusPanel status = Ui.Get<StatusPanel>(form, "statusPanel");
                 Assert.Equal("", status.ErrorTitle + status.ErrorMessage);
                 Assert.Equal("All files uploaded successfully", status.Text);
+                Assert.Equal(100, Ui.Get<ProgressBar>(form, "progress").Value);
             });
 
             foreach (string name in new[] { "Rocket.4.0.zip", "iupdata.ius" })
@@ -203,11 +205,15 @@ namespace InstantUpdate.Designer.Tests
                 Project.WaitForQueue(form);
                 Assert.Equal("", Ui.Get<StatusPanel>(form, "statusPanel").ErrorTitle);
 
+                // a site removed while it is edited is added again as a new one, the other stays
                 sites.ClearSelected();
                 sites.SelectedIndex = 0;
+                Ui.Click(form, "btnEditFTPUploadSite");
                 Ui.Click(form, "btnRemoveFTPUploadSite");
                 Assert.Equal(1, sites.Items.Count);
-                Assert.Single(Ui.Get<List<string>>(form, "lstFTPPassSites"));
+                Ui.Click(form, "btnAddFTPUploadSite");
+                Assert.Equal(new object[] { "user@127.0.0.1:" + ftp.Port + "/b2", "user@127.0.0.1:" + ftp.Port + "/a" }, sites.Items.Cast<object>());
+                Assert.Equal(2, Ui.Get<List<string>>(form, "lstFTPPassSites").Count);
             });
 
             Assert.Equal(new[] { "iupdata.ius" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(ftp.Root, "b2")), Path.GetFileName));

@@ -162,7 +162,7 @@ namespace InstantUpdate.Designer
 				{ nextParent = parent.Parent; }
 
 				// Delete parent...
-				parent.Remove();
+				RemoveTreeNode(parent);
 
 				// Delete empty parents...
 				RemoveEmptyKeys(nextParent);
@@ -178,7 +178,7 @@ namespace InstantUpdate.Designer
 		{
 			TreeNode deadNodeParent = treeRegistry.SelectedNode.Parent;
 			
-			treeRegistry.SelectedNode.Remove();
+			RemoveTreeNode(treeRegistry.SelectedNode);
 			
 			RemoveEmptyKeys(deadNodeParent);
 		}
@@ -194,7 +194,7 @@ namespace InstantUpdate.Designer
 			TreeNode deadNodeParent = treeRegistry.SelectedNode.Parent;
 			
 			btnAddRegMod_Click(sender, e);
-			treeRegistry.SelectedNode.Remove();
+			RemoveTreeNode(treeRegistry.SelectedNode);
 
 			RemoveEmptyKeys(deadNodeParent);
 		}
@@ -799,7 +799,7 @@ namespace InstantUpdate.Designer
 
 			if (tList.SelectedNode != null)
 			{
-				tList.SelectedNode.Remove();	
+				RemoveTreeNode(tList.SelectedNode);	
 				if (tList.Nodes.Count == 0)
 				{ removeButton.Enabled = false; }
 

@@ -462,7 +462,7 @@ namespace InstantUpdate.Designer
 
             if (objectInRemove.Type == "File" || objectInRemove.Type == "Folder")
             {
-                this.treeFiles.SelectedNode.Remove();
+                RemoveTreeNode(this.treeFiles.SelectedNode);
             }
         }
 

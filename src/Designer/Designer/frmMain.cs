@@ -763,6 +763,7 @@ namespace InstantUpdate.Designer
 		private void btnDiscardTemplate_Click(object sender, System.EventArgs e)
 		{
 			this.NewTemplateVisible(false);
+			this.cmbImageTemplates_SelectedIndexChanged(sender, e);
 		}
 
 		private void btnNewImgTemplate_Click(object sender, System.EventArgs e)
