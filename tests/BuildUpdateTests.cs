@@ -42,6 +42,13 @@ namespace InstantUpdate.Designer.Tests
                 Assert.Equal("http://c.example/%version%", list.Nodes[1].Tag);
                 Assert.Equal("http://c.example/1.0", list.Nodes[1].Text);
 
+                // leaving the empty box shows its prompt again
+                PromptedTextBox box = Ui.Get<PromptedTextBox>(form, "txtUpdateSite");
+                box.Focus();
+                Assert.False(Ui.Get<Label>(box, "promptLabel").Visible);
+                list.Focus();
+                Assert.True(Ui.Get<Label>(box, "promptLabel").Visible);
+
                 list.SelectedNode = list.Nodes[0];
                 Ui.Call(list, "OnKeyUp", new KeyEventArgs(Keys.Delete));
                 Assert.Equal(1, list.Nodes.Count);
@@ -152,7 +159,40 @@ namespace InstantUpdate.Designer.Tests
                 Assert.Equal("1 of 1 tasks failed", status.ErrorTitle);
                 Assert.Contains("Error building the update file \"Rocket.1.0.zip\"", status.ErrorMessage);
                 Assert.True(Ui.Get<Button>(form, "btnBuildUpdate").Enabled);
+
+                // a cancel while the written zip is checked leaves no server file
+                File.WriteAllText(gone, "back");
+                byte[] data = new byte[24 << 20];
+                new System.Random(1).NextBytes(data);
+                Project.AddFiles(form, Project.Files(form).Nodes[0], Project.WriteFile(dir, "big.bin", ""));
+                File.WriteAllBytes(Path.Combine(dir, "big.bin"), data);
+                string zip = Path.Combine(dir, "out", "Rocket.1.0.zip");
+                File.Delete(zip);
+                Project.Show(form, 2, 1);
+                Ui.Click(form, "btnBuildUpdate");
+                System.DateTime end = System.DateTime.Now.AddSeconds(20);
+                while (!Closed(zip) && System.DateTime.Now < end)
+                    System.Threading.Thread.Sleep(1);
+                Ui.Click(form, "btnCancelWorkQue");
+                Project.WaitForQueue(form);
+                Assert.Contains("Canceled by the user.", status.ErrorMessage);
+                Assert.NotEqual("Update & server files built successfully", status.Text);
+                Assert.False(File.Exists(Path.Combine(dir, "out", "iupdata.ius")));
             });
+        }
+
+        // true once the zip is written and closed, while it is read for its CRC
+        static bool Closed(string file)
+        {
+            try
+            {
+                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
     }
 }

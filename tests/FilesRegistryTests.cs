@@ -41,6 +41,26 @@ namespace InstantUpdate.Designer.Tests
                 Assert.Equal(roots[0].ImageIndex, folder.ImageIndex);
                 Assert.NotEqual(folder.ImageIndex, folder.Nodes[0].ImageIndex);
                 Assert.NotEqual(folder.Nodes[0].ImageIndex, folder.Nodes[1].Nodes[0].ImageIndex);
+
+                // with no node selected the folder goes into the first root; Add Folder waits while it is added
+                Project.Files(form).SelectedNode = null;
+                Button add = Ui.Get<Button>(form, "btnAddFolder");
+                int dialogs = 0;
+                Ui.Answer(() =>
+                {
+                    add.PerformClick();
+                    Assert.False(add.Enabled);
+                    Ui.Call(form, "addFolderMenuItem_Click", null, System.EventArgs.Empty);
+                }, f =>
+                {
+                    dialogs++;
+                    object dialog = Ui.Get<object>(f, "owner");
+                    ((FolderBrowserDialog)dialog).SelectedPath = Path.Combine(pkg, "sub");
+                    Ui.Get<Button>(dialog, "okButton").PerformClick();
+                });
+                Ui.WaitFor(() => add.Enabled);
+                Assert.Equal(1, dialogs);
+                Assert.Equal("sub", roots[0].Nodes[1].Text);
             });
         }
 
@@ -83,6 +103,13 @@ namespace InstantUpdate.Designer.Tests
                 Ui.Call(tree, "OnKeyUp", new KeyEventArgs(Keys.Delete));
                 Assert.Equal("Docs", tree.Nodes[2].Nodes[0].Text);
                 Assert.Equal(1, tree.Nodes[2].Nodes.Count);
+
+                // with no node selected a key does nothing and New Folder lands in the first root
+                tree.SelectedNode = null;
+                Ui.Call(tree, "OnKeyUp", new KeyEventArgs(Keys.Apps));
+                Ui.Click(form, "btnNewFolder");
+                Assert.Equal("New Folder", tree.Nodes[0].Nodes[0].Text);
+                tree.Nodes[0].Nodes[0].EndEdit(true);
 
                 // removing the last node of the tree selects its folder, where New Folder then lands
                 Project.AddFiles(form, tree.Nodes[3], file);

@@ -90,10 +90,11 @@ namespace InstantUpdate.Controls
             }
         }
 
+        // the box still has the focus while it is left
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
-            UpdatePrompt();
+            promptLabel.Visible = TextLength == 0;
         }
     }
 }

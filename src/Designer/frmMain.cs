@@ -506,7 +506,7 @@ namespace InstantUpdate.Designer
 			// Now call updater.exe with the arguments noting that the client version is new!
 			string updaterExec = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InstantUpdate.exe");
 			System.Diagnostics.Process.Start(updaterExec,
-				"-cdata:\"" + Path.Combine(tmpClientDir, "iuclient.iuc") + "\" -tbasedir:\"" + baseDir + "\"");
+				"-cdata:\"" + Path.Combine(tmpClientDir, "iuclient.iuc") + "\" -tbasedir:\"" + baseDir + (baseDir.EndsWith("\\") ? "\\" : "") + "\"");
 		}
 
 		private void chkSameasLocal_CheckedChanged(object sender, EventArgs e)

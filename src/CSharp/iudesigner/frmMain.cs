@@ -116,6 +116,8 @@ namespace InstantUpdate.Designer
                             this.grpFileExtended.Visible = false;
                         }
                     }
+                    else
+                        this.grpFileExtended.Visible = false;
                     break;
 
                 case "Folder":
@@ -180,6 +182,9 @@ namespace InstantUpdate.Designer
 
         private void treeFiles_KeyUp(object sender, KeyEventArgs e)
         {
+            if (treeFiles.SelectedNode == null)
+                return;
+
             ObjectInfo objectIn = (ObjectInfo)treeFiles.SelectedNode.Tag;
 
             if (e.KeyCode == Keys.Apps)
@@ -327,7 +332,10 @@ namespace InstantUpdate.Designer
                 this.progressAddFolder.Value = 0;
                 this.progressAddFolder.Visible = true;
                 this.lblAddFolder.Visible = true;
-                if (((ObjectInfo)(this.treeFiles.SelectedNode.Tag)).Type != "File")
+                this.btnAddFolder.Enabled = false;
+                if (this.treeFiles.SelectedNode == null)
+                    btnAddFolder.Tag = this.treeFiles.Nodes[0];
+                else if (((ObjectInfo)(this.treeFiles.SelectedNode.Tag)).Type != "File")
                     btnAddFolder.Tag = this.treeFiles.SelectedNode;
                 else
                     btnAddFolder.Tag = this.treeFiles.SelectedNode.Parent;
@@ -364,6 +372,10 @@ namespace InstantUpdate.Designer
             }
             if (ex != null)
             {
+                // the folder could not be read: nothing is added
+                this.btnAddFolder.Enabled = true;
+                this.progressAddFolder.Visible = false;
+                this.lblAddFolder.Visible = false;
                 System.Windows.Forms.MessageBox.Show(ex.Message, "Build error...", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -405,7 +417,10 @@ namespace InstantUpdate.Designer
             if (this.treeFiles.SelectedNode != null)
                 objectInParent = (ObjectInfo)this.treeFiles.SelectedNode.Tag;
             else
+            {
+                this.treeFiles.SelectedNode = this.treeFiles.Nodes[0];
                 objectInParent = (ObjectInfo)this.treeFiles.Nodes[0].Tag;
+            }
 
             if (this.treeFiles.SelectedNode.Parent == null)
             {
@@ -478,7 +493,8 @@ namespace InstantUpdate.Designer
 
         private void addFolderMenuItem_Click(object sender, EventArgs e)
         {
-            this.btnAddFolder_Click(sender, e);
+            if (this.btnAddFolder.Enabled)
+                this.btnAddFolder_Click(sender, e);
         }
 
         private void newFolderMenuItem_Click(object sender, EventArgs e)

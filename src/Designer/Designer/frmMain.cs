@@ -582,6 +582,9 @@ namespace InstantUpdate.Designer
 		{
 			this.lblUpdateDesignerTitle.Text=title;
 
+			if(this.lblUpdateDesignerTitle.Image!=null)
+				this.lblUpdateDesignerTitle.Image.Dispose();
+
 			try
 			{
 				this.lblUpdateDesignerTitle.Image = Image.FromFile(imageFilename);
@@ -633,6 +636,11 @@ namespace InstantUpdate.Designer
 
 		private void cmbImageTemplates_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if(this.overlayWelcome.OverlayImage!=null)
+				this.overlayWelcome.OverlayImage.Dispose();
+			if(this.overlayHeader.OverlayImage!=null)
+				this.overlayHeader.OverlayImage.Dispose();
+
 			try
 			{
 				this.overlayWelcome.OverlayImage=System.Drawing.Image.FromFile(this.settings[this.cmbImageTemplates.SelectedIndex].SideFilename);

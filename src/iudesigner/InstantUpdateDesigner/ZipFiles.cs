@@ -213,7 +213,8 @@ namespace InstantUpdate.Designer
                 
                 
                 // Save ServerData ///////////////////////////////////////
-                m_ServerUpdateInfo.SaveServerDatav2(m_ServerFilename);
+                if(!canceled)
+                    m_ServerUpdateInfo.SaveServerDatav2(m_ServerFilename);
             }
             catch (Exception ex)
             {
@@ -506,14 +507,22 @@ namespace InstantUpdate.Designer
 		    }
 
 		    m_sender.BeginInvoke(m_senderDelegate, 
-                    100, 100,  true,"Update & server files built successfully", null);
+                    100, 100,  true, canceled ? "Canceled by the user." : "Update & server files built successfully", null);
 		}
 		
 		public void RunUnzipProcess()
 		{
             System.Threading.Thread.CurrentThread.IsBackground = true;
             
-            LoadUpdateFile(m_UpdateFilename, m_OutputDirectory);
+            try
+            {
+                LoadUpdateFile(m_UpdateFilename, m_OutputDirectory);
+            }
+            catch (Exception ex)
+            {
+                m_sender.BeginInvoke(m_senderDelegate,
+                    1, 1, true, "Error occurred while extracting the files", ex);
+            }
 		}
 		
 		public void RunAddFiles()
@@ -521,21 +530,29 @@ namespace InstantUpdate.Designer
             System.Threading.Thread.CurrentThread.IsBackground = true;
 
 
-			DirectoryInfo dInfo = new DirectoryInfo(m_OutputDirectory);
-			int total = dInfo.GetFiles("*",
-                              SearchOption.AllDirectories).Length;
-            int done = 0;
-			TreeNode baseTreeNode = new TreeNode();
+			try
+			{
+				DirectoryInfo dInfo = new DirectoryInfo(m_OutputDirectory);
+				int total = dInfo.GetFiles("*",
+                                  SearchOption.AllDirectories).Length;
+                int done = 0;
+				TreeNode baseTreeNode = new TreeNode();
 			
-			ObjectInfo di = new ObjectInfo();
-			di.Type = "Folder";
-			di.Name = dInfo.Name;
-			baseTreeNode.Text = dInfo.Name;
-			baseTreeNode.Tag = di;
+				ObjectInfo di = new ObjectInfo();
+				di.Type = "Folder";
+				di.Name = dInfo.Name;
+				baseTreeNode.Text = dInfo.Name;
+				baseTreeNode.Tag = di;
 			
-			this.AddFiles(dInfo, baseTreeNode, ref total, ref done);
-			m_sender.BeginInvoke(m_senderDelegate,
-				100, 100, true, baseTreeNode, null);
+				this.AddFiles(dInfo, baseTreeNode, ref total, ref done);
+				m_sender.BeginInvoke(m_senderDelegate,
+					100, 100, true, baseTreeNode, null);
+			}
+			catch (Exception ex)
+			{
+				m_sender.BeginInvoke(m_senderDelegate,
+					0, 0, false, null, ex);
+			}
 		}
 
 		public void Cancel()
