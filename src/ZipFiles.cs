@@ -123,7 +123,7 @@ namespace InstantUpdate.Designer
             long total = 0;
             long read = 0;
 
-            byte[] buffer = new byte[(4096)];
+            byte[] buffer = new byte[4096];
 
             foreach (UpdateFile uf in m_upDetails.UpdateFiles)
                 if (File.Exists(uf.Filename))

@@ -54,8 +54,7 @@ namespace InstantUpdate.Designer
 
 		private string[] ParseSubKey(string subkey)
 		{
-			string[] s = subkey.Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
-			return s;
+			return subkey.Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
 		}
 
 		private void GetNumRegChanges(ref int changes, TreeNodeCollection nodes)

@@ -47,8 +47,7 @@ namespace InstantUpdate.Designer
 
         private void treeFiles_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            ObjectInfo objectIn = new ObjectInfo();
-            objectIn = (ObjectInfo)e.Node.Tag;
+            ObjectInfo objectIn = (ObjectInfo)e.Node.Tag;
 
             if (objectIn.Type == "PredefinedFolder")
             {
@@ -513,29 +512,29 @@ namespace InstantUpdate.Designer
             TreeNode[] nodeFiles = new TreeNode[] { };
             TreeNode[] nodeDirs = new TreeNode[] { };
             this.GetFilesFolders(parentNode, ref nodeFiles, ref nodeDirs);
-            WriteFiles.WriteInt(ref fs, (byte)64, nodeFiles.Length);
-            WriteFiles.WriteInt(ref fs, (byte)65, nodeDirs.Length);
+            WriteFiles.WriteInt(ref fs, 64, nodeFiles.Length);
+            WriteFiles.WriteInt(ref fs, 65, nodeDirs.Length);
 
             foreach (TreeNode node in nodeFiles)
             {
                 ObjectInfo fileIn = (ObjectInfo)node.Tag;
-                fs.WriteByte((byte)138);
+                fs.WriteByte(138);
                 SaveObjectInfo(ref fs, fileIn);
-                fs.WriteByte((byte)154);
+                fs.WriteByte(154);
             }
 
             foreach (TreeNode node in nodeDirs)
             {
                 ObjectInfo folderIn = (ObjectInfo)node.Tag;
-                fs.WriteByte((byte)139);
+                fs.WriteByte(139);
                 SaveObjectInfo(ref fs, folderIn);
-                fs.WriteByte((byte)155);
+                fs.WriteByte(155);
 
                 //Recursive
                 this.SaveFileStructure(ref fs, node);
             }
 
-            fs.WriteByte((byte)143);
+            fs.WriteByte(143);
         }
 
         private void GetFilesFolders(TreeNode parentNode, ref TreeNode[] files, ref TreeNode[] dirs)
@@ -640,12 +639,12 @@ namespace InstantUpdate.Designer
 
         private void SaveObjectInfo(ref FileStream fs, ObjectInfo oi)
         {
-            WriteFiles.WriteString(ref fs, (byte)66, oi.Type);
-            WriteFiles.WriteString(ref fs, (byte)67, oi.Name);
-            WriteFiles.WriteString(ref fs, (byte)68, oi.CompletePath);
-            WriteFiles.WriteBool(ref fs, (byte)69, oi.ExecuteBefore);
-            WriteFiles.WriteBool(ref fs, (byte)70, oi.ExecuteFile);
-            WriteFiles.WriteString(ref fs, (byte)71, oi.CommandLineSwitch);
+            WriteFiles.WriteString(ref fs, 66, oi.Type);
+            WriteFiles.WriteString(ref fs, 67, oi.Name);
+            WriteFiles.WriteString(ref fs, 68, oi.CompletePath);
+            WriteFiles.WriteBool(ref fs, 69, oi.ExecuteBefore);
+            WriteFiles.WriteBool(ref fs, 70, oi.ExecuteFile);
+            WriteFiles.WriteString(ref fs, 71, oi.CommandLineSwitch);
         }
 
         private ObjectInfo LoadObjectInfo(ref FileStream fs)

@@ -837,7 +837,7 @@ namespace InstantUpdate.Designer
 			//root node for system folder
 			tempNode=new TreeNode();
 			tempNode.ImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);
-			tempNode.SelectedImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);;
+			tempNode.SelectedImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);
 			tempNode.Tag=treeObj;
 			tempNode.Text="System Folder";
 
@@ -846,7 +846,7 @@ namespace InstantUpdate.Designer
 			//root node for application data
 			tempNode=new TreeNode();
 			tempNode.ImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);
-			tempNode.SelectedImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);;
+			tempNode.SelectedImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);
 			tempNode.Tag=treeObj;
 			tempNode.Text="ApplicationData Folder";
 
@@ -855,13 +855,11 @@ namespace InstantUpdate.Designer
 			//root node for temporary folder
 			tempNode=new TreeNode();
 			tempNode.ImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);
-			tempNode.SelectedImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);;
+			tempNode.SelectedImageIndex=this.imageListDocuments.IconIndex(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),true);
 			tempNode.Tag=treeObj;
 			tempNode.Text="Temporary Folder";
 
 			this.treeFiles.Nodes.Add(tempNode);
-
-			tempNode=new TreeNode();
 
 			this.treeFiles.SelectedNode=this.treeFiles.Nodes[0];
 		}
@@ -902,9 +900,6 @@ namespace InstantUpdate.Designer
 
 				for(;enteredNode != null; enteredNode=enteredNode.Parent) 
 				{
-					ObjectInfo movedNodeInfo=(ObjectInfo)movedNode.Tag;
-					ObjectInfo targetNodeInfo=(ObjectInfo)enteredNode.Tag;
-
 					if(enteredNode == movedNode || enteredNode == null)
 					{
 						e.Effect = DragDropEffects.None;
