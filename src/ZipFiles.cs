@@ -445,19 +445,19 @@ namespace InstantUpdate.Designer
 			FileInfo[] fileInfos = dinf.GetFiles("*");
 			DirectoryInfo[] dirInfos = dinf.GetDirectories();
 			
-			ObjectInfo di = new ObjectInfo();
+			ObjectInfo objectIn = new ObjectInfo();
 			TreeNode tNode = new TreeNode();
 
-			di.Type = "File";
-			di.ExecuteBefore = true;
+			objectIn.Type = "File";
+			objectIn.ExecuteBefore = true;
 			foreach(FileInfo fInfo in fileInfos)
 			{
 				tNode = new TreeNode();
 				
-				di.CompletePath = fInfo.FullName;
-				di.Name = fInfo.Name;
-				tNode.Text = di.Name;
-				tNode.Tag = di;
+				objectIn.CompletePath = fInfo.FullName;
+				objectIn.Name = fInfo.Name;
+				tNode.Text = objectIn.Name;
+				tNode.Tag = objectIn;
 		
 				baseNode.Nodes.Add(tNode);
 
@@ -465,14 +465,14 @@ namespace InstantUpdate.Designer
 				m_sender.BeginInvoke(m_senderDelegate,
                     totalFiles, totalDone, false, null, null);
 			}
-			di.Type = "Folder";
+			objectIn.Type = "Folder";
 			foreach(DirectoryInfo dInfo in dirInfos)
 			{
 				tNode = new TreeNode();
 				
-				di.Name = dInfo.Name;
-				tNode.Text = di.Name;
-				tNode.Tag = di;
+				objectIn.Name = dInfo.Name;
+				tNode.Text = objectIn.Name;
+				tNode.Tag = objectIn;
 				
 				AddFiles(dInfo, tNode, ref totalFiles, ref totalDone);
 				baseNode.Nodes.Add(tNode);
@@ -538,11 +538,11 @@ namespace InstantUpdate.Designer
                 int done = 0;
 				TreeNode baseTreeNode = new TreeNode();
 			
-				ObjectInfo di = new ObjectInfo();
-				di.Type = "Folder";
-				di.Name = dInfo.Name;
+				ObjectInfo objectIn = new ObjectInfo();
+				objectIn.Type = "Folder";
+				objectIn.Name = dInfo.Name;
 				baseTreeNode.Text = dInfo.Name;
-				baseTreeNode.Tag = di;
+				baseTreeNode.Tag = objectIn;
 			
 				this.AddFiles(dInfo, baseTreeNode, ref total, ref done);
 				m_sender.BeginInvoke(m_senderDelegate,

@@ -683,16 +683,16 @@ namespace InstantUpdate.Designer
 			update.NewVersion			= txtCurrentVersion.Text;
 			update.NewUpdateType		= (Common.UpdateType)comboUpdateType.SelectedIndex;
 
-			ShowZipProgressDelegate xD = new ShowZipProgressDelegate(ShowProgress);
-			zipFiles = new ZipFiles(this, xD);
+			ShowZipProgressDelegate showDel = new ShowZipProgressDelegate(ShowProgress);
+			zipFiles = new ZipFiles(this, showDel);
 			zipFiles.UpDetails = ud;
 			zipFiles.ServerUpdateInfo = update;
 			zipFiles.CompressionLevel = 7;
 			zipFiles.UpdateFilename = Path.Combine(txtUpdateDirectory.Text, ParseText(txtUpdFilename.Text));
 			zipFiles.ServerFilename = Path.Combine(txtUpdateDirectory.Text, ParseText(txtSrvFilename.Text));
-			System.Threading.Thread ZIPper = new System.Threading.Thread(new System.Threading.ThreadStart(zipFiles.RunZipProcess));
-			ZIPper.IsBackground = true;
-			ZIPper.Start();
+			System.Threading.Thread zipThread = new System.Threading.Thread(new System.Threading.ThreadStart(zipFiles.RunZipProcess));
+			zipThread.IsBackground = true;
+			zipThread.Start();
 		}
 		
 		private void ShowProgress(long totalSize, long totalComplete, bool done, string extraStatus, Exception ex)

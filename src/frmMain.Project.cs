@@ -710,7 +710,7 @@ namespace InstantUpdate.Designer
 
 		private void btnAddApplyTemplate_Click(object sender, System.EventArgs e)
 		{
-			ClientImageTemplate tempold=new ClientImageTemplate();
+			ClientImageTemplate newTemplate=new ClientImageTemplate();
 
 			//attempt to add the template
 			int textIndent=-1;
@@ -746,14 +746,14 @@ namespace InstantUpdate.Designer
 				textColor);
 
 			//set up the ClientImageTemplate
-			tempold.Name=this.txtTemplateName.Text;
-			tempold.SideFilename=this.txtSideImg.Text;
-			tempold.HeaderImages.Add(header);
+			newTemplate.Name=this.txtTemplateName.Text;
+			newTemplate.SideFilename=this.txtSideImg.Text;
+			newTemplate.HeaderImages.Add(header);
 
-			if(this.settings.AddImageTemplate(tempold))
+			if(this.settings.AddImageTemplate(newTemplate))
 			{
 				//add the template to the list
-				this.cmbImageTemplates.Items.Add(tempold.Name);
+				this.cmbImageTemplates.Items.Add(newTemplate.Name);
 
 				//switch to displaying the new template
 				this.cmbImageTemplates.SelectedIndex=this.cmbImageTemplates.Items.Count-1;
@@ -764,7 +764,7 @@ namespace InstantUpdate.Designer
 			else
 			{
 				//the template add failed show the error
-				MessageBox.Show("An appearance template with the name '" + tempold.Name + "' already exists. Please choose another name.","Appearance template error...",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				MessageBox.Show("An appearance template with the name '" + newTemplate.Name + "' already exists. Please choose another name.","Appearance template error...",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 			}
 		}
 
@@ -915,7 +915,7 @@ namespace InstantUpdate.Designer
 		{
 			if(e.Data.GetDataPresent("System.Windows.Forms.TreeNode", true))
 			{
-				ObjectInfo sourceNodeInfo=new ObjectInfo();
+				ObjectInfo targetNodeInfo=new ObjectInfo();
 				
 				// Get a reference to the TreeView control 
 				// being dragged over.
@@ -929,12 +929,12 @@ namespace InstantUpdate.Designer
 
 				if(targetNode!=null)
 				{
-					sourceNodeInfo=(ObjectInfo)targetNode.Tag;
+					targetNodeInfo=(ObjectInfo)targetNode.Tag;
 
 					//remove the node
 					movedNode.Remove();
 
-					if(sourceNodeInfo.Type=="File")
+					if(targetNodeInfo.Type=="File")
 					{
 						//we were over another file, so add the node as a sibling
 						targetNode.Parent.Nodes.Insert(targetNode.Index,movedNode);
