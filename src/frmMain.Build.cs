@@ -483,7 +483,7 @@ namespace InstantUpdate.Designer
 				{
 					MessageBox.Show("Client test folder \"" + baseDir + "\" does not exist and could not be created. You must select a suitable test folder before you can test the client.\n\nFull Error:\n" + ex.Message,
 						"Client test error...", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					designerToolbox.Select(2, 0);
+					designerToolbox.Select((int)SelectedGroup.CompileDeploy, (int)PanelCompileDeploy.BuildClient);
 					if (chkSameasLocal.Checked)
 					{
 						txtClientDirectory.Focus();

@@ -223,7 +223,7 @@ namespace InstantUpdate.Designer
 						this.LoadFileStructure(ref reader,treeFiles.Nodes[3]);
 						break;
 
-					case 0x8E:
+					case WriteFiles.RegChangeStart:
 						this.AddRegistryMod(ReadFiles.ReadRegChange(ref reader));
 						break;
 

@@ -160,7 +160,7 @@ namespace InstantUpdate.Designer
 
         private void SetDefaults()
         {
-            designerToolbox.Select(0, 0);
+            designerToolbox.Select((int)SelectedGroup.GeneralInfo, (int)PanelGeneralInfo.GeneralInfo);
 
             SetGeneralInfoDefaults();
             SetUpdateInfoDefaults();

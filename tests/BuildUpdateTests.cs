@@ -115,7 +115,7 @@ namespace InstantUpdate.Designer.Tests
             Assert.Equal(new[] { false, true, false, false }, Project.All(udt, 0x41).ConvertAll(d => ((byte[])d)[0] != 0).ToArray());
             Assert.Equal("/s", Project.Str(Project.All(udt, 0x43)[1]));
             Assert.Equal(new[] { false, true, false, false }, Project.All(udt, 0x44).ConvertAll(d => ((byte[])d)[0] != 0).ToArray());
-            RegChange reg = (RegChange)Project.All(udt, 0x8E)[0];
+            RegChange reg = (RegChange)Project.All(udt, WriteFiles.RegChangeStart)[0];
             Assert.Equal(@"SOFTWARE\My Rocket|Version|1.2", reg.SubKey + "|" + reg.ValueName + "|" + reg.ValueData);
 
             // the server file: version, mirrors, CRC and size of the zip, flags, registry samples
@@ -128,7 +128,7 @@ namespace InstantUpdate.Designer.Tests
             Assert.Equal(new FileInfo(zipName).Length, Project.Int(srv, 0x06));
             Assert.True(Project.Bool(srv, 0x08));
             Assert.True(Project.Bool(srv, 0x09));
-            RegChange sample = (RegChange)Project.All(srv, 0x8E)[0];
+            RegChange sample = (RegChange)Project.All(srv, WriteFiles.RegChangeStart)[0];
             Assert.Equal("a|b", sample.ValueName + "|" + sample.ValueData);
         }
 

@@ -136,7 +136,7 @@ namespace InstantUpdate.Designer.Tests
             {
                 Assert.NotEqual(-1, b);
                 object data = null;
-                if (b == 0x8E)
+                if (b == WriteFiles.RegChangeStart)
                 {
                     data = ReadFiles.ReadRegChange(ref ms);
                 }
